@@ -1,0 +1,14 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+
+#nullable disable
+
+#pragma warning disable CA1814 // Prefer jagged arrays over multidimensional
+
+namespace gardenor.lims.adminpanel.Migrations
+{
+    /// <inheritdoc />
+    public partial class AddCodeSequence : Migration
+    {
+    }
+}

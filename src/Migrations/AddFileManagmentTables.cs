@@ -1,0 +1,20 @@
+using gardenor.lims.adminpanel.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace gardenor.lims.adminpanel.Migrations;
+
+/// <inheritdoc />
+[DbContext(typeof(adminpanelDbContext))]
+[Migration("20251012122014_AddFileManagmentTables")]
+public partial class AddFileManagmentTables : Migration {
+    /// <inheritdoc />
+    protected override void Up(MigrationBuilder migrationBuilder) {
+    }
+
+    /// <inheritdoc />
+    protected override void Down(MigrationBuilder migrationBuilder) {
+    }
+}

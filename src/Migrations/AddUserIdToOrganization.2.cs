@@ -1,0 +1,12 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace gardenor.lims.adminpanel.Migrations
+{
+    /// <inheritdoc />
+    public partial class AddUserIdToOrganization : Migration
+    {
+
+    }
+}

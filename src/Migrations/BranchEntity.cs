@@ -1,0 +1,11 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace gardenor.lims.adminpanel.Migrations
+{
+    /// <inheritdoc />
+    public partial class BranchEntity : Migration
+    {
+    }
+}

@@ -1,0 +1,11 @@
+#nullable disable
+
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace gardenor.lims.adminpanel.Migrations
+{
+    /// <inheritdoc />
+    public partial class BranchUserRoleEntity : Migration
+    {
+    }
+}

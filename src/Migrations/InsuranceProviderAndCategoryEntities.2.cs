@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace gardenor.lims.adminpanel.Migrations
+{
+    /// <inheritdoc />
+    public partial class InsuranceProviderAndCategoryEntities : Migration
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using gardenor.lims.adminpanel.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace gardenor.lims.adminpanel.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(adminpanelDbContext))]
+    [Migration("20251229092410_addBranchDefaultPricePlan")]
+    public partial class addBranchDefaultPricePlan : Migration
+    {
+    }
+}

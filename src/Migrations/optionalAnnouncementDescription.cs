@@ -1,0 +1,10 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace gardenor.lims.adminpanel.Migrations
+{
+    public partial class optionalAnnouncementDescription : Migration
+    {
+    }
+}

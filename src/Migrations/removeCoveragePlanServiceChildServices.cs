@@ -1,0 +1,62 @@
+using System;
+using gardenor.lims.adminpanel.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+
+#nullable disable
+
+namespace gardenor.lims.adminpanel.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(adminpanelDbContext))]
+    [Migration("20250625182934_removeCoveragePlanServiceChildServices")]
+    public partial class removeCoveragePlanServiceChildServices : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // The dropped table's rows are deleted for good; Down cannot bring them back.
+            migrationBuilder.DropTable(
+                name: "AdminPanelCoveragePlanServiceChildServices");
+
+            // Copies each service's IsProfile flag into the denormalized Service_IsProfile
+            // columns. Rows whose Service_Id matches no AdminPanelServices row are not touched and
+            // keep their current value. Running it again gives the same result.
+            migrationBuilder.Sql(
+            @"
+                UPDATE public.""AdminPanelCoveragePlanServices"" c
+                SET 
+                    ""Service_IsProfile"" = s.""IsProfile""
+                FROM public.""AdminPanelServices"" s
+                WHERE c.""Service_Id"" = s.""Id"";
+                
+                UPDATE public.""AdminPanelMainPriceListServices"" m
+                SET 
+                    ""Service_IsProfile"" = s.""IsProfile""
+                FROM public.""AdminPanelServices"" s
+                WHERE m.""Service_Id"" = s.""Id"";
+            "
+            );
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            // Recreates only the empty table, with no keys or indexes, so the dropped
+            // child-service rows are not restored. The Service_IsProfile values copied in Up are
+            // left in place.
+            migrationBuilder.CreateTable(
+                name: "AdminPanelCoveragePlanServiceChildServices",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    uuid = table.Column<int>(type: "integer", nullable: false)
+                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
+                    TenantId = table.Column<Guid>(type: "uuid", nullable: false),
+                    CoveragePlanServicesId = table.Column<Guid>(type: "uuid", nullable: false),
+                    ChildServices = table.Column<string>(type: "text", nullable: false)
+                });
+        }
+    }
+}

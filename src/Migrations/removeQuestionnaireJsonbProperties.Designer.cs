@@ -1,0 +1,16 @@
+using gardenor.lims.adminpanel.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Volo.Abp.EntityFrameworkCore;
+
+#nullable disable
+
+namespace gardenor.lims.adminpanel.Migrations
+{
+    [DbContext(typeof(adminpanelDbContext))]
+    [Migration("20241202130625_removeQuestionnaireJsonbProperties")]
+    public partial class removeQuestionnaireJsonbProperties : Migration
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using gardenor.lims.adminpanel.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace gardenor.lims.adminpanel.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(adminpanelDbContext))]
+    [Migration("20231219142344_userEntites")]
+    public partial class userEntites : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+
+        }
+    }
+}
