@@ -30,13 +30,12 @@ internal class BranchEntityConfiguration : IEntityTypeConfiguration<BranchEntity
             .IsUnique();
         builder.Property(b => b.ValueGenerated).IsRequired();
         builder.Property(b => b.Name).IsRequired();
-        // These owned types are stored as extra columns on the branch table rather than in tables
-        // of their own.
-        builder.OwnsOne(b => b.Region);
+        // The region entries get a table of their own; the default insurance provider and coverage
+        // plan are stored as extra columns on the branch table.
+        builder.OwnsMany(b => b.Region, r => r.ToTable("AdminPanelBranchRegions"));
         builder.OwnsOne(b => b.InsuranceProvider);
         builder.OwnsOne(b => b.CoveragePlan);
-        // No key is set here, so EF Core gives each row a shadow key made of the owner key plus a
-        // generated ordinal.
+        // No key is set here, so EF Core keys each row by the owner key plus the entry's own Id.
         builder.OwnsMany(b => b.AdditionalInfo, c =>
         {
             c.ToTable("AdminPanelBranchAdditionalInfo");

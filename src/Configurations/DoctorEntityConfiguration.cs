@@ -40,6 +40,11 @@ internal class DoctorEntityConfiguration : IEntityTypeConfiguration<DoctorEntity
             .HasFilter("\"IsDeleted\" = false")
             .IsUnique();
 
+        // The practice record and the address are replaced as a whole, so they are mapped as
+        // complex properties: columns of the doctor row that one UPDATE can set together.
+        builder.ComplexProperty(x => x.DoctorAdditionalInfoValueObject);
+        builder.ComplexProperty(x => x.DoctorAddressValueObject);
+
         // Additional info, specialties and linked lab users each get a child table keyed by
         // DoctorId and are saved through the doctor.
         builder.OwnsMany(x => x.AdditionalInfo, x =>

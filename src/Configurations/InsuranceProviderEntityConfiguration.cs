@@ -20,9 +20,9 @@ public class InsuranceProviderEntityConfiguration : IEntityTypeConfiguration<Ins
         // rows.
         builder.HasIndex(a => new {a.TenantId, a.Code}).IsUnique().HasFilter("\"IsDeleted\" = false");
         
-        // Address, category and linked form are stored as columns of the provider table, not as
-        // separate tables.
-        builder.OwnsOne(o => o.Address);
+        // The addresses get a table of their own; category and linked form are stored as columns
+        // of the provider table, not as separate tables.
+        builder.OwnsMany(o => o.Addresses, a => a.ToTable("AdminPanelInsuranceProviderAddresses"));
         
         builder.OwnsOne(o => o.ProviderCategory);
         

@@ -5,7 +5,7 @@ using Volo.Abp.EntityFrameworkCore.Modeling;
 
 namespace gardenor.lims.adminpanel.Configurations;
 
-internal class LocalizationTextEntityConfiguration
+internal class LocalizationTextEntityConfiguration : IEntityTypeConfiguration<LocalizationTextEntity>
 {
     /// <summary>
     /// Each row holds one translated value for a key in one culture, and all three parts must be

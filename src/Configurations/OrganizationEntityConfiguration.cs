@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using Volo.Abp.EntityFrameworkCore.Modeling;
 
 /// <summary>
-/// Maps organisations to their own table, with the address stored as owned columns on the same row.
+/// Maps organisations to their own table, with their addresses in an owned table beside it.
 /// </summary>
 public class OrganizationEntityConfiguration : IEntityTypeConfiguration<OrganizationEntity>
 {
@@ -17,9 +17,8 @@ public class OrganizationEntityConfiguration : IEntityTypeConfiguration<Organiza
 
 		builder.Property(o => o.Name).IsRequired();
 
-		// Owned type: the address has no key or table of its own and is saved and loaded with the
-		// organisation.
-		builder.OwnsOne(o => o.Address);
+		// Owned type: the addresses are keyed by the organisation and are saved and loaded with it.
+		builder.OwnsMany(o => o.Address, a => a.ToTable("AdminPanelOrganizationAddresses"));
 
 		builder.ConfigureByConvention();
 	}

@@ -34,6 +34,10 @@ internal class PritavikUserEntityConfiguration : IEntityTypeConfiguration<Pritav
         
         builder.Property(a => a.GivenName).IsRequired();
         
+        // The practice record is replaced as a whole, so it is a complex property: columns of the
+        // user row that one UPDATE can set together.
+        builder.ComplexProperty(a => a.pritavikUserAdditionalInfoValueObject);
+
         //Navigation Properties
         builder.OwnsMany(a => a.UserBranchRoles, u =>
         {

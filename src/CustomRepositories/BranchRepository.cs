@@ -37,10 +37,19 @@ public class BranchRepository(IDbContextProvider<adminpanelDbContext> dbContextP
         return (await GetDbSetAsync()).AsNoTracking();
     }
 
+    /// <summary>
+    /// Each filter applies only when its argument is set. Names match case-insensitively after
+    /// trimming, as a part of the branch name; codes match whole.
+    /// </summary>
     public async Task<IQueryable<BranchEntity>> CreateFilteredQueryAsync(BranchCreateFilteredQueryArgs args)
     {
+        var filteredQuery = (await GetEntitiesQueryableAsNoTrackingAsync())
+            .WhereIf(args.Ids != null && args.Ids.Count > 0, x => args.Ids!.Contains(x.Id))
+            .WhereIf(!string.IsNullOrWhiteSpace(args.Name),
+                x => x.Name.Trim().ToLower().Contains(args.Name!.Trim().ToLower()))
+            .WhereIf(!string.IsNullOrWhiteSpace(args.BranchCode), x => x.BranchCode == args.BranchCode!.Trim());
 
-        return null;
+        return filteredQuery;
     }
     
     /// <summary>
@@ -80,17 +89,16 @@ public class BranchRepository(IDbContextProvider<adminpanelDbContext> dbContextP
         var query = (await GetEntitiesQueryableAsNoTrackingAsync()).Where(r => r.Id == id);
         // When args.Key is empty, the WhereIf also requires the stored key to be empty.
         var queryNeedsToBeUpdate = (await GetEntitiesQueryableAsNoTrackingAsync()).Where(r => r.Id == id)
-            .SelectMany(x => (IEnumerable<BranchAdditionalInfoValueObject>)x.AdditionalInfo)
-            .Where(x => x.Key == args.Key)
-            .WhereIf(string.IsNullOrEmpty(args.Key), x => string.IsNullOrEmpty((string)x.Key));
+            .SelectMany(x => x.AdditionalInfo)
+            .Where(x => x.AdditionalInfoTypeName == args.Key)
+            .WhereIf(string.IsNullOrEmpty(args.Key), x => string.IsNullOrEmpty((string)x.AdditionalInfoTypeName));
 
         // Count and update run as separate statements, so another write can land between them.
         var branchQuery = queryNeedsToBeUpdate.Count() == 0
-            ? await query.ExecuteUpdateAsync(x => x.SetProperty(p => p.AdditionalInfo!,
-                (adffdd) => adffdd.AdditionalInfo!
-                    .Append(new BranchAdditionalInfoValueObject { Key = args.Key, Value = args.Value })))
+            ? await AppendAsync(id, b => b.AdditionalInfo.Add(new BranchAdditionalInfoValueObject
+                { BranchCode = b.BranchCode, AdditionalInfoTypeName = args.Key!, AdditionalInfoValue = args.Value! }))
             : await queryNeedsToBeUpdate.ExecuteUpdateAsync(x =>
-                x.SetProperty(p => p.Value, args.Value));
+                x.SetProperty(p => p.AdditionalInfoValue, args.Value));
     }
 
     /// <summary>
@@ -101,7 +109,7 @@ public class BranchRepository(IDbContextProvider<adminpanelDbContext> dbContextP
         var query = (await GetEntitiesQueryableAsNoTrackingAsync()).Where(r => r.Id == args.Id.GetValueOrDefault());
 
         var queryNeedsToBeUpdate = (await GetEntitiesQueryableAsNoTrackingAsync()).Where(r => r.Id == args.Id.GetValueOrDefault())
-            .SelectMany(x => (IEnumerable<BranchRegionValueObject>)x.Region)
+            .SelectMany(x => x.Region)
             .Where(x => x.Name == args.State && x.CityName == args.City)
             .WhereIf(string.IsNullOrEmpty(args.State) || string.IsNullOrEmpty(args.City),
                 x => string.IsNullOrEmpty(x.Name) || string.IsNullOrEmpty(x.CityName));
@@ -109,12 +117,27 @@ public class BranchRepository(IDbContextProvider<adminpanelDbContext> dbContextP
             // With no match a new state/city entry is appended; otherwise every matching entry
             // gets the values.
             var branchQuery = queryNeedsToBeUpdate.Count() == 0
-            ? await query.ExecuteUpdateAsync(x => x.SetProperty(p => p.Region!,
-                (adffdd) => adffdd.Region!
-                    .Append(new BranchRegionValueObject { Name = args.State, CityName = args.City })))
+            ? await AppendAsync(args.Id.GetValueOrDefault(),
+                b => b.Region.Add(new BranchRegionValueObject { Name = args.State, CityName = args.City }))
             : await queryNeedsToBeUpdate.ExecuteUpdateAsync(x => 
                 x.SetProperty(p => p.Name, args.State)
                 .SetProperty(p => p.CityName, args.City));
 
+    }
+
+    /// <summary>
+    /// Appending to an owned collection inserts a row into its table, which no UPDATE can do, so
+    /// the branch is loaded, changed and saved. An unknown id changes nothing.
+    /// </summary>
+    private async Task<int> AppendAsync(Guid id, Action<BranchEntity> append)
+    {
+        var branch = await (await GetDbSetAsync()).FirstOrDefaultAsync(r => r.Id == id);
+        if (branch == null)
+        {
+            return 0;
+        }
+
+        append(branch);
+        return await (await GetDbContextAsync()).SaveChangesAsync();
     }
 }

@@ -110,19 +110,25 @@ namespace gardenor.lims.adminpanel.CustomRepositories
 
 
         /// <summary>
-        /// Copies branch code, name and active flag into the plans holding this branch. A null
-        /// active value is written as null.
+        /// Copies branch code, name and active flag into the allowed-branch entries of this branch
+        /// in every plan. A null active value keeps the stored flag, and an empty branch id changes
+        /// nothing.
         /// </summary>
         public async Task UpdateCoveragePlanBranchValueObject(Guid branchId, string branchCode, string branchName, bool? active)
         {
+            if (branchId == Guid.Empty)
+            {
+                return;
+            }
+
             var query = await GetEntitiesQueryableAsNoTrackingAsync();
-            var filteredEntities = query
-                .WhereIf(branchId != default(Guid) || branchId != Guid.Empty, x => x.Branch.BranchId == branchId);
+            var filteredEntities = query.SelectMany(x => x.AllowedBranches)
+                .Where(x => x.BranchId == branchId);
             
                 await filteredEntities.ExecuteUpdateAsync(b => b
-                .SetProperty(u => u.Branch.BranchCode, branchCode)
-                .SetProperty(u => u.Branch.BranchName, branchName)
-                .SetProperty(u => u.Branch.Active, active)
+                .SetProperty(u => u.BranchCode, branchCode)
+                .SetProperty(u => u.BranchName, branchName)
+                .SetProperty(u => u.BranchActive, u => active ?? u.BranchActive)
                 );
   
         }
@@ -140,9 +146,9 @@ namespace gardenor.lims.adminpanel.CustomRepositories
         }
 
         /// <summary>
-        /// Selects plans that have a price list other than priceListId and no parent plan whose
-        /// price list differs from priceListId. Their parent path fields are replaced with
-        /// single-entry paths built from the given id, name and code.
+        /// Selects plans that have a price list other than priceListId and parent plans that all use
+        /// priceListId. Their parent path fields are replaced with single-entry paths built from the
+        /// given id, name and code; plans without parent plans keep theirs.
         /// </summary>
         public async Task UpdateParentCoveragePlanPriceListAsync(Guid priceListId, string priceListCode, string priceListName)
         {
@@ -152,7 +158,7 @@ namespace gardenor.lims.adminpanel.CustomRepositories
 
             var query = parentCoveragePlansWithPriceList
                 .Where(cp => cp.PriceList.PriceListId != (priceListId))
-                .Where(cp => !cp.ParentCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
+                .Where(cp => cp.ParentCoveragePlans.Any() && !cp.ParentCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
 
             // Stop if no coverage plan matches
             var exists = await query.AnyAsync();
@@ -182,7 +188,7 @@ namespace gardenor.lims.adminpanel.CustomRepositories
 
             var query = compcoveragePlansWithPriceList
                 .Where(cp => cp.PriceList.PriceListId != (priceListId))
-                .Where(cp => !cp.CompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
+                .Where(cp => cp.CompCoveragePlans.Any() && !cp.CompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
 
             // Stop if no coverage plan matches
             var exists = await query.AnyAsync();
@@ -212,7 +218,7 @@ namespace gardenor.lims.adminpanel.CustomRepositories
 
             var query = lastCompCoveragePlansWithPriceList
                 .Where(cp => cp.PriceList.PriceListId != (priceListId))
-                .Where(cp => !cp.LastCompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
+                .Where(cp => cp.LastCompCoveragePlans.Any() && !cp.LastCompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
 
             // Stop if no coverage plan matches
             var exists = await query.AnyAsync();

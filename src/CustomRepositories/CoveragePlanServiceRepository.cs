@@ -141,9 +141,10 @@ namespace gardenor.lims.adminpanel.CustomRepositories
 
             var query = await GetEntitiesQueryableAsNoTrackingAsync();
 
-            // This is the base set. Each enabled flag below narrows or replaces it, and nothing is
-            // executed until the caller enumerates or deletes.
-            var services = query.Where(service => service.MainPriceList != null && service.MainPriceList.Id == args.MainPriceListId);
+            // This is the base set: the rows of the main price list, or every row when none is
+            // given. Each enabled flag below narrows or replaces it, and nothing is executed until
+            // the caller enumerates or deletes.
+            var services = query.WhereIf(args.MainPriceListId.HasValue, service => service.MainPriceList != null && service.MainPriceList.Id == args.MainPriceListId);
 
 
             // The location and request type codes are compared as plain strings. Rows whose

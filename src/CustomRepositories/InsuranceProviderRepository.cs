@@ -24,17 +24,17 @@ namespace gardenor.lims.adminpanel.CustomRepositories
         public async Task UpdateInsuranceProviderAdditionalInfoAsync(Guid id,
             UpdateAdditionalInfoValueObjectArgs args)
         {
-            // Issued directly as a single UPDATE over the provider's additional infos. Entities
-            // already tracked by this context keep their old values afterwards.
+            // Issued directly as a single UPDATE of the provider's additional info entry whose key
+            // (its type name) is args.Key. Entities already tracked by this context keep their old
+            // values afterwards.
             int affected = await (await GetEntitiesQueryableAsNoTrackingAsync())
                 .IncludeDetails()
                 .Where(x => x.Id == id)
-                .SelectMany(x => x.AdditionalInfos)
-
+                .SelectMany(x => x.AdditionalInfo)
+                .Where(p => p.AdditionalInfoTypeName == args.Key)
                 .ExecuteUpdateAsync(x => x
 
-                    .SetProperty(p => p.Key, args.Key)
-                    .SetProperty(p => p.Value, args.Value)
+                    .SetProperty(p => p.AdditionalInfoValue, args.Value)
                 );
         }
         public async Task UpdateInsuranceProviderAddressAsync(UpdateInsuranceProviderAdressArgs args)

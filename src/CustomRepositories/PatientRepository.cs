@@ -36,7 +36,7 @@ public class PatientRepository : EfCoreRepository<adminpanelDbContext, PatientEn
             .Where(p => p.Id == id)
             .UpdateAsync(p => new PatientEntity
             {
-                AdditionalInfo = new PatientAdditionalInfoValueObject
+                PatientAdditionalInfoValueObject = new PatientAdditionalInfoValueObject
                 {
                     UrinDrug = args.UrinDrug,
                     FingerPrint = args.FingerPrint,

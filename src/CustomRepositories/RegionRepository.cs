@@ -53,7 +53,7 @@ public class RegionRepository : EfCoreRepository<adminpanelDbContext, RegionEnti
         // ExecuteUpdateAsync issues one set-based UPDATE in the database, bypassing the change
         // tracker, so no SaveChanges is needed and tracked copies of this region stay stale.
         await filteredQueryable.ExecuteUpdateAsync(
-            r => r.SetProperty(p => p.Country, name)
+            r => r.SetProperty(p => p.Country.Country, name)
         );
         // Returns a fresh unfiltered, untracked query over all regions, not just the updated one;
         // it runs only when the caller enumerates it.
@@ -81,7 +81,7 @@ public class RegionRepository : EfCoreRepository<adminpanelDbContext, RegionEnti
 
         // Same pattern as the country update, writing State instead.
         await filteredQueryable.ExecuteUpdateAsync(
-            r => r.SetProperty(p => p.State, name)
+            r => r.SetProperty(p => p.State.State, name)
         );
         return await GetEntitiesQueryableAsNoTrackingAsync();
     }
@@ -107,7 +107,7 @@ public class RegionRepository : EfCoreRepository<adminpanelDbContext, RegionEnti
 
         // Same pattern as the country update, writing City instead.
         await filteredQueryable.ExecuteUpdateAsync(
-            r => r.SetProperty(p => p.City, name)
+            r => r.SetProperty(p => p.City.City, name)
         );
         return await GetEntitiesQueryableAsNoTrackingAsync();
     }

@@ -25,16 +25,16 @@ public class StateRepository : EfCoreRepository<adminpanelDbContext, StateEntity
     {
         var query = await GetEntitiesQueryableAsNoTrackingAsync();
 
-        // Reaches every state row, across all entities, whose StateId matches, so the new name
-        // lands everywhere it is referenced.
-        var countries = query.SelectMany(x => x.State).Where(x => x.StateId == id);
+        // Reaches every state row whose country has this id, so the new country name lands
+        // everywhere it is referenced.
+        var countries = query.Where(x => x.Country!.CountryId == id);
 
         if (countries.Any())
         {
             // Runs as one UPDATE in the database; tracked entities in this context are not
             // refreshed.
             await countries.ExecuteUpdateAsync(setters => setters
-             .SetProperty(x => x.StateName, name)
+             .SetProperty(x => x.Country!.CountryName, name)
             );
         }
     }

@@ -17,6 +17,9 @@ public class adminpanelDbContextFactory : IDesignTimeDbContextFactory<adminpanel
     public adminpanelDbContext CreateDbContext(string[] args)
     {
         adminpanelEfCoreEntityExtensionMappings.Configure();
+        // The module sets this switch before the program builds its model. Setting it here too
+        // keeps the design-time model, and so the migrations made from it, the same as that one.
+        AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
 
         var configuration = BuildConfiguration();
 

@@ -1,0 +1,9 @@
+namespace gardenor.lims.adminpanel.Args.CoveragePlan;
+
+/// <summary>Coverage plan filters; each applies only when set, an empty provider id included.</summary>
+public class CoveragePlanCreateFilteredQueryArgs
+{
+    public Guid ProviderId { get; set; }
+    public List<Guid>? Ids { get; set; }
+    public string? Name { get; set; }
+}
