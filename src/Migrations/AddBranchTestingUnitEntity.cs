@@ -15,6 +15,11 @@ namespace gardenor.lims.adminpanel.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // The users become an owned collection of their testing unit: the table of the previous
+            // migration goes, with its rows, and is created again with the key below.
+            migrationBuilder.DropTable(
+                name: "AdminPanelTestingUnitUsers");
+
             migrationBuilder.CreateTable(
                 name: "AdminPanelTestingUnitUsers",
                 columns: table => new
@@ -31,6 +36,31 @@ namespace gardenor.lims.adminpanel.Migrations
                     // Cascade means deleting a row in AdminPanelTestingUnits removes its user
                     // links in the same statement; the truncated name keeps within PostgreSQL's
                     // 63-character identifier limit.
+                    table.ForeignKey(
+                        name: "FK_AdminPanelTestingUnitUsers_AdminPanelTestingUnits_TestingUn~",
+                        column: x => x.TestingUnitId,
+                        principalTable: "AdminPanelTestingUnits",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropTable(
+                name: "AdminPanelTestingUnitUsers");
+
+            migrationBuilder.CreateTable(
+                name: "AdminPanelTestingUnitUsers",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    TestingUnitId = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_AdminPanelTestingUnitUsers", x => x.Id);
                     table.ForeignKey(
                         name: "FK_AdminPanelTestingUnitUsers_AdminPanelTestingUnits_TestingUn~",
                         column: x => x.TestingUnitId,

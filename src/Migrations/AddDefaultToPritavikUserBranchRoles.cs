@@ -12,5 +12,14 @@ namespace gardenor.lims.adminpanel.Migrations
     [Migration("20240304233945_AddDefaultToPritavikUserBranchRoles")]
     public partial class AddDefaultToPritavikUserBranchRoles : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

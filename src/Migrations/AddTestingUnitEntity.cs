@@ -1,3 +1,6 @@
+using System;
+using gardenor.lims.adminpanel.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
@@ -6,8 +9,44 @@ using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 namespace gardenor.lims.adminpanel.Migrations
 {
     /// <inheritdoc />
+    [DbContext(typeof(adminpanelDbContext))]
+    [Migration("20240121140000_AddTestingUnitEntity")]
     public partial class AddTestingUnitEntity : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.CreateTable(
+                name: "AdminPanelTestingUnits",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_AdminPanelTestingUnits", x => x.Id);
+                });
+
+            // Each user row belongs to one testing unit.
+            migrationBuilder.CreateTable(
+                name: "AdminPanelTestingUnitUsers",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    TestingUnitId = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_AdminPanelTestingUnitUsers", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_AdminPanelTestingUnitUsers_AdminPanelTestingUnits_TestingUn~",
+                        column: x => x.TestingUnitId,
+                        principalTable: "AdminPanelTestingUnits",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+        }
+
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {

@@ -24,6 +24,7 @@ namespace gardenor.lims.adminpanel.Migrations
                     DoctorId = table.Column<Guid>(type: "uuid", nullable: false),
                     TelephoneNumbers = table.Column<string[]>(type: "text[]", nullable: true),
                     Url = table.Column<string>(type: "character varying(512)", maxLength: 512, nullable: true),
+                    IsRequired = table.Column<byte>(type: "smallint", nullable: false),
                     Id = table.Column<Guid>(type: "uuid", nullable: false)
                 },
                 constraints: table =>
@@ -50,6 +51,7 @@ namespace gardenor.lims.adminpanel.Migrations
                     PritavikUserId = table.Column<Guid>(type: "uuid", nullable: false),
                     TelephoneNumbers = table.Column<string[]>(type: "text[]", nullable: true),
                     FreeTelephoneNumbers = table.Column<string[]>(type: "text[]", nullable: true),
+                    IsRequired = table.Column<byte>(type: "smallint", nullable: false),
                     Id = table.Column<Guid>(type: "uuid", nullable: false)
                 },
                 constraints: table =>

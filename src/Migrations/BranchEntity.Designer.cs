@@ -8,6 +8,8 @@ using Volo.Abp.EntityFrameworkCore;
 
 namespace gardenor.lims.adminpanel.Migrations
 {
+    [DbContext(typeof(adminpanelDbContext))]
+    [Migration("20240114120000_BranchEntity")]
     partial class BranchEntity
     {
 

@@ -13,5 +13,14 @@ namespace gardenor.lims.adminpanel.Migrations
     [Migration("20251118085925_CleanupDuplicateProviderCategories")]
     public partial class CleanupDuplicateProviderCategories : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

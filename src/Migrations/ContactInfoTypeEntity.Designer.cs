@@ -8,6 +8,8 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace gardenor.lims.adminpanel.Migrations
 {
+    [DbContext(typeof(adminpanelDbContext))]
+    [Migration("20240225130000_ContactInfoTypeEntity")]
     partial class ContactInfoTypeEntity
     {
     }

@@ -11,4 +11,13 @@ namespace gardenor.lims.adminpanel.Migrations;
 [Migration("20240526112504_CoveragePlanServiceValueObject")]
 public partial class CoveragePlanServiceValueObject : Migration
 {
+    /// <inheritdoc />
+    protected override void Up(MigrationBuilder migrationBuilder)
+    {
+    }
+
+    /// <inheritdoc />
+    protected override void Down(MigrationBuilder migrationBuilder)
+    {
+    }
 }

@@ -11,5 +11,14 @@ namespace gardenor.lims.adminpanel.Migrations
     [Migration("20240925211211_FixUpdateTpAbp8.2")]
     public partial class FixUpdateTpAbp82 : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

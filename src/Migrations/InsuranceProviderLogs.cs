@@ -48,5 +48,12 @@ namespace gardenor.lims.adminpanel.Migrations
                         onDelete: ReferentialAction.Restrict);
                 });
         }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropTable(
+                name: "AdminPanelInsuranceProviderLogs");
+        }
     }
 }

@@ -9,13 +9,60 @@ using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 namespace gardenor.lims.adminpanel.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(adminpanelDbContext))]
-    [Migration("20240527101956_MainPriceListEntity")]
     public partial class MainPriceListEntity : Migration
     {
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.CreateTable(
+                name: "AdminPanelMainPriceLists",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    TenantId = table.Column<Guid>(type: "uuid", nullable: true),
+                    Code = table.Column<string>(type: "text", nullable: false),
+                    Name = table.Column<string>(type: "text", nullable: false),
+                    ExtraProperties = table.Column<string>(type: "text", nullable: true),
+                    ConcurrencyStamp = table.Column<string>(type: "character varying(40)", maxLength: 40, nullable: true),
+                    CreationTime = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
+                    CreatorId = table.Column<Guid>(type: "uuid", nullable: true),
+                    LastModificationTime = table.Column<DateTime>(type: "timestamp without time zone", nullable: true),
+                    LastModifierId = table.Column<Guid>(type: "uuid", nullable: true),
+                    IsDeleted = table.Column<bool>(type: "boolean", nullable: false, defaultValue: false),
+                    DeleterId = table.Column<Guid>(type: "uuid", nullable: true),
+                    DeletionTime = table.Column<DateTime>(type: "timestamp without time zone", nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_AdminPanelMainPriceLists", x => x.Id);
+                });
+
+            // A price list code is unique among all price lists.
+            migrationBuilder.CreateIndex(
+                name: "IX_AdminPanelMainPriceLists_Code",
+                table: "AdminPanelMainPriceLists",
+                column: "Code",
+                unique: true);
+
+            // The price list's services, owned by the price list and deleted with it.
+            migrationBuilder.CreateTable(
+                name: "AdminPanelMainPriceListServices",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    MainPriceListId = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_AdminPanelMainPriceListServices", x => new { x.MainPriceListId, x.Id });
+                    table.ForeignKey(
+                        name: "FK_AdminPanelMainPriceListServices_AdminPanelMainPriceLists_Ma~",
+                        column: x => x.MainPriceListId,
+                        principalTable: "AdminPanelMainPriceLists",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
             // Every column is non-nullable, so an insert must supply a value for each one,
             // including the bytea columns and both numeric columns. Adding a nullable field later
             // needs its own schema change. Id has no database default here, so the caller provides
@@ -71,15 +118,6 @@ namespace gardenor.lims.adminpanel.Migrations
                         principalColumn: "Id",
                         onDelete: ReferentialAction.Cascade);
                 });
-        }
-
-        /// <inheritdoc />
-        protected override void Down(MigrationBuilder migrationBuilder)
-        {
-            // Dropping the table discards every stored log entry; rolling back this step loses
-            // that data rather than moving it anywhere.
-            migrationBuilder.DropTable(
-                name: "AdminPanelMainPriceListLogs");
         }
     }
 }

@@ -14,5 +14,34 @@ namespace gardenor.lims.adminpanel.Migrations
     [Migration("20240627090232_RemovePatientPhoneNumberRequired")]
     public partial class RemovePatientPhoneNumberRequired : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AlterColumn<string>(
+                name: "PhoneNumber",
+                table: "AdminPanelPatients",
+                type: "character varying(15)",
+                maxLength: 15,
+                nullable: true,
+                oldClrType: typeof(string),
+                oldType: "character varying(15)",
+                oldMaxLength: 15);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            // Fails if a patient without a phone number has been stored since Up ran.
+            migrationBuilder.AlterColumn<string>(
+                name: "PhoneNumber",
+                table: "AdminPanelPatients",
+                type: "character varying(15)",
+                maxLength: 15,
+                nullable: false,
+                oldClrType: typeof(string),
+                oldType: "character varying(15)",
+                oldMaxLength: 15,
+                oldNullable: true);
+        }
     }
 }

@@ -11,6 +11,14 @@ namespace gardenor.lims.adminpanel.Migrations
     [Migration("20231225141626_WorkingTime")]
     public partial class WorkingTime : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
 
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

@@ -1,3 +1,7 @@
+#pragma warning disable CA1861
+#pragma warning disable IDE1006
+#pragma warning disable IDE0300
+
 #nullable disable
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Infrastructure;

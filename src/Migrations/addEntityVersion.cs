@@ -9,5 +9,14 @@ namespace gardenor.lims.adminpanel.Migrations
     [Migration("20240910124328_addEntityVersion")]
     public partial class addEntityVersion : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

@@ -12,5 +12,14 @@ namespace gardenor.lims.adminpanel.Migrations
     [Migration("20240229091750_editBranchContactInfo")]
     public partial class editBranchContactInfo : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

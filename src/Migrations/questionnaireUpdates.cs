@@ -13,5 +13,15 @@ namespace gardenor.lims.adminpanel.Migrations
     [Migration("20250525140552_questionnaireUpdates")]
     public partial class questionnaireUpdates : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Only the questionnaire module's tables changed here; this context maps none of them.
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

@@ -12,5 +12,15 @@ namespace gardenor.lims.adminpanel.Migrations
     [Migration("20241202130625_removeQuestionnaireJsonbProperties")]
     public partial class removeQuestionnaireJsonbProperties : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Only the questionnaire module's tables changed here; this context maps none of them.
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

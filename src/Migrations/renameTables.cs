@@ -11,7 +11,7 @@ namespace gardenor.lims.adminpanel.Migrations
     /// <inheritdoc />
     [DbContext(typeof(adminpanelDbContext))]
     [Migration("20240128140412_renameTables")]
-    public class renameTables : Migration
+    public partial class renameTables : Migration
     {
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
@@ -28,6 +28,12 @@ namespace gardenor.lims.adminpanel.Migrations
             // reverse.
             migrationBuilder.DropTable(
                 name: "AdminPanelPritavikUserBranchRole");
+
+            // Id alone becomes the key of the lab users below, so the unique constraint that kept it
+            // unique for the dropped table's foreign key goes.
+            migrationBuilder.DropUniqueConstraint(
+                name: "AK_AdminPanelPritavikUser_Id",
+                table: "AdminPanelPritavikUser");
 
             // The primary keys are dropped before the renames and re-added afterwards. This gives
             // each constraint a name that matches its new table, since renaming a table leaves its
@@ -223,6 +229,11 @@ namespace gardenor.lims.adminpanel.Migrations
 
             migrationBuilder.AddPrimaryKey(
                 name: "PK_AdminPanelPritavikUser",
+                table: "AdminPanelPritavikUser",
+                column: "Id");
+
+            migrationBuilder.AddUniqueConstraint(
+                name: "AK_AdminPanelPritavikUser_Id",
                 table: "AdminPanelPritavikUser",
                 column: "Id");
 

@@ -12,5 +12,14 @@ namespace gardenor.lims.adminpanel.Migrations
     [Migration("20240922112133_updateDoctorEntity")]
     public partial class updateDoctorEntity : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

@@ -45,7 +45,7 @@ public sealed class AdminPanelDatabaseFixture : IAsyncLifetime
             options.Services.ReplaceConfiguration(configuration));
         await Application.InitializeAsync();
 
-        await WithContextAsync(db => db.Database.EnsureCreatedAsync());
+        await WithScopeAsync(async sp => { foreach (var migrator in sp.GetServices<Data.IadminpanelDbSchemaMigrator>()) await migrator.MigrateAsync(); });
     }
 
     public async Task DisposeAsync()
