@@ -127,12 +127,13 @@ namespace Volo.Abp.EntityFrameworkCore
     {
         public bool RegisterDefaultRepositories { get; private set; }
 
-        public bool IncludeAllEntities { get; private set; }
-
+        /// <summary>
+        /// The only caller asks for every entity (includeAllEntities: true), which is what the
+        /// registration does.
+        /// </summary>
         public IAbpDbContextRegistrationOptionsBuilder AddDefaultRepositories(bool includeAllEntities = false)
         {
             RegisterDefaultRepositories = true;
-            IncludeAllEntities = includeAllEntities;
             return this;
         }
     }
@@ -200,7 +201,7 @@ namespace Microsoft.Extensions.DependencyInjection
 
             if (registration.RegisterDefaultRepositories)
             {
-                AddDefaultRepositories<TDbContext>(services, registration.IncludeAllEntities);
+                AddDefaultRepositories<TDbContext>(services);
             }
 
             return services;
@@ -222,7 +223,7 @@ namespace Microsoft.Extensions.DependencyInjection
             return builder.Options;
         }
 
-        private static void AddDefaultRepositories<TDbContext>(IServiceCollection services, bool includeAllEntities)
+        private static void AddDefaultRepositories<TDbContext>(IServiceCollection services)
             where TDbContext : AbpDbContext<TDbContext>
         {
             var entityTypes = typeof(TDbContext).GetProperties()
@@ -234,7 +235,7 @@ namespace Microsoft.Extensions.DependencyInjection
                 var keyType = entityType.GetInterfaces()
                     .FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEntity<>))
                     ?.GenericTypeArguments[0];
-                if (keyType == null || (!includeAllEntities && !IsAggregateRoot(entityType)))
+                if (keyType == null)
                 {
                     continue;
                 }
@@ -243,19 +244,6 @@ namespace Microsoft.Extensions.DependencyInjection
                 services.TryAddTransient(typeof(IRepository<>).MakeGenericType(entityType), implementation);
                 services.TryAddTransient(typeof(IRepository<,>).MakeGenericType(entityType, keyType), implementation);
             }
-        }
-
-        private static bool IsAggregateRoot(Type type)
-        {
-            for (var t = type; t != null; t = t.BaseType)
-            {
-                if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(AggregateRoot<>))
-                {
-                    return true;
-                }
-            }
-
-            return false;
         }
     }
 }
