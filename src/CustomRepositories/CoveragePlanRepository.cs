@@ -146,9 +146,9 @@ namespace gardenor.lims.adminpanel.CustomRepositories
         }
 
         /// <summary>
-        /// Selects plans that have a price list other than priceListId and parent plans that all use
+        /// Selects plans that use priceListId and have no parent plan whose price list differs from
         /// priceListId. Their parent path fields are replaced with single-entry paths built from the
-        /// given id, name and code; plans without parent plans keep theirs.
+        /// given id, name and code.
         /// </summary>
         public async Task UpdateParentCoveragePlanPriceListAsync(Guid priceListId, string priceListCode, string priceListName)
         {
@@ -157,8 +157,8 @@ namespace gardenor.lims.adminpanel.CustomRepositories
             var parentCoveragePlansWithPriceList = allCoveragePlans.Where(cp => cp.PriceList != null);
 
             var query = parentCoveragePlansWithPriceList
-                .Where(cp => cp.PriceList.PriceListId != (priceListId))
-                .Where(cp => cp.ParentCoveragePlans.Any() && !cp.ParentCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
+                .Where(cp => cp.PriceList.PriceListId == (priceListId))
+                .Where(cp => !cp.ParentCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
 
             // Stop if no coverage plan matches
             var exists = await query.AnyAsync();
@@ -187,8 +187,8 @@ namespace gardenor.lims.adminpanel.CustomRepositories
             var compcoveragePlansWithPriceList = allCoveragePlans.Where(cp => cp.PriceList != null);
 
             var query = compcoveragePlansWithPriceList
-                .Where(cp => cp.PriceList.PriceListId != (priceListId))
-                .Where(cp => cp.CompCoveragePlans.Any() && !cp.CompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
+                .Where(cp => cp.PriceList.PriceListId == (priceListId))
+                .Where(cp => !cp.CompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
 
             // Stop if no coverage plan matches
             var exists = await query.AnyAsync();
@@ -217,8 +217,8 @@ namespace gardenor.lims.adminpanel.CustomRepositories
             var lastCompCoveragePlansWithPriceList = allCoveragePlans.Where(cp => cp.PriceList != null);
 
             var query = lastCompCoveragePlansWithPriceList
-                .Where(cp => cp.PriceList.PriceListId != (priceListId))
-                .Where(cp => cp.LastCompCoveragePlans.Any() && !cp.LastCompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
+                .Where(cp => cp.PriceList.PriceListId == (priceListId))
+                .Where(cp => !cp.LastCompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
 
             // Stop if no coverage plan matches
             var exists = await query.AnyAsync();

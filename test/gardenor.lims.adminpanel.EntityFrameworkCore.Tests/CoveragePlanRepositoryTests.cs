@@ -99,7 +99,7 @@ public class CoveragePlanRepositoryTests(AdminPanelDatabaseFixture fixture)
     }
 
     [Fact]
-    public async Task A_renamed_price_list_becomes_the_path_of_plans_whose_related_plans_all_use_it_and_no_others()
+    public async Task A_renamed_price_list_becomes_the_path_of_its_plans_whose_related_plans_use_no_other()
     {
         Guid renamed = Guid.NewGuid(), other = Guid.NewGuid();
         CoveragePlanReferenceValueObject Uses(Guid priceList) => new() { PriceList = new() { PriceListId = priceList } };
@@ -117,25 +117,27 @@ public class CoveragePlanRepositoryTests(AdminPanelDatabaseFixture fixture)
             return plan;
         }
 
-        var linked = PlanOn("a linked", other);
+        var linked = PlanOn("a linked", renamed);
         linked.ParentCoveragePlans = [Uses(renamed), Uses(renamed)];
         linked.CompCoveragePlans = [Uses(renamed)];
         linked.LastCompCoveragePlans = [Uses(renamed), Uses(other)];
-        var unlinked = PlanOn("b unlinked", other);
-        var own = PlanOn("c own", renamed);
-        own.ParentCoveragePlans = [Uses(renamed)];
-        await fixture.InsertAsync(linked, unlinked, own);
+        var otherList = PlanOn("b other list", other);
+        otherList.ParentCoveragePlans = [Uses(renamed)];
+        otherList.CompCoveragePlans = [Uses(renamed)];
+        otherList.LastCompCoveragePlans = [Uses(renamed)];
+        var alone = PlanOn("c alone", renamed);
+        await fixture.InsertAsync(linked, otherList, alone);
 
         await WithRepositoryAsync(r => r.UpdateCoveragePlanPriceListAsync(renamed, "NEW", "New"));
 
-        var plans = await ReadPlansAsync(linked, unlinked, own);
-        Assert.Equal([[renamed], [other], [other]], plans.Select(p => p.ParentPriceListPathIds.Path));
-        Assert.Equal([["New"], ["Old"], ["Old"]], plans.Select(p => p.ParentPriceListNamePaths.Path));
-        Assert.Equal([["NEW"], ["OLD"], ["OLD"]], plans.Select(p => p.ParentPriceListCodePaths.Path));
-        Assert.Equal([[renamed], [other], [other]], plans.Select(p => p.CompPriceListPathIds.Path));
-        Assert.Equal([["New"], ["Old"], ["Old"]], plans.Select(p => p.CompPriceListNamePaths.Path));
-        Assert.Equal([[other], [other], [other]], plans.Select(p => p.LastCompPriceListPathIds.Path));
-        Assert.Equal([["OLD"], ["OLD"], ["OLD"]], plans.Select(p => p.LastCompPriceListCodePaths.Path));
+        var plans = await ReadPlansAsync(linked, otherList, alone);
+        Assert.Equal([[renamed], [other], [renamed]], plans.Select(p => p.ParentPriceListPathIds.Path));
+        Assert.Equal([["New"], ["Old"], ["New"]], plans.Select(p => p.ParentPriceListNamePaths.Path));
+        Assert.Equal([["NEW"], ["OLD"], ["NEW"]], plans.Select(p => p.ParentPriceListCodePaths.Path));
+        Assert.Equal([[renamed], [other], [renamed]], plans.Select(p => p.CompPriceListPathIds.Path));
+        Assert.Equal([["New"], ["Old"], ["New"]], plans.Select(p => p.CompPriceListNamePaths.Path));
+        Assert.Equal([[other], [other], [renamed]], plans.Select(p => p.LastCompPriceListPathIds.Path));
+        Assert.Equal([["OLD"], ["OLD"], ["NEW"]], plans.Select(p => p.LastCompPriceListCodePaths.Path));
     }
 
     [Fact]
