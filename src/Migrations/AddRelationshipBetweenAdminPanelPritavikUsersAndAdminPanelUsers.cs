@@ -17,8 +17,8 @@ namespace gardenor.lims.adminpanel.Migrations
                 name: "FK_AdminPanelPritavikUserAdditionalInfo_AdminPanelPritavikUsers_PritavikUs~",
                 table: "AdminPanelPritavikUserAdditionalInfo");
 
-            // Existing rows receive the all-zero Guid, so the foreign key to AbpUsers added later
-            // fails unless every existing row is given a real user Id first or the table is empty.
+            // Existing rows take their own Id as UserId, the value their contact rows hold in
+            // PritavikUserId; the key to AbpUsers then needs an identity user of that Id for each.
             migrationBuilder.AddColumn<Guid>(
                 name: "UserId",
                 table: "AdminPanelPritavikUsers",
@@ -26,15 +26,18 @@ namespace gardenor.lims.adminpanel.Migrations
                 nullable: false,
                 defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
 
-            // Indexes the column that both the AbpUsers key and the contact-info key point at.
+            migrationBuilder.Sql("UPDATE \"AdminPanelPritavikUsers\" SET \"UserId\" = \"Id\";");
+
+            // Indexes the column that both the AbpUsers key and the contact-info key point at; it
+            // is unique, as PostgreSQL requires of a column a foreign key refers to.
             migrationBuilder.CreateIndex(
                 name: "IX_AdminPanelPritavikUsers_UserId",
                 table: "AdminPanelPritavikUsers",
-                column: "UserId");
+                column: "UserId",
+                unique: true);
 
             // From here PritavikUserId in the contact table holds the identity user Id, not the
-            // lab user's own Id; PostgreSQL requires UserId to carry a unique or primary key
-            // constraint for this to be created.
+            // lab user's own Id.
             migrationBuilder.AddForeignKey(
                 name: "FK_AdminPanelPritavikUserAdditionalInfo_AdminPanelPritavikUsers_PritavikUs~",
                 table: "AdminPanelPritavikUserAdditionalInfo",

@@ -20,13 +20,14 @@ namespace gardenor.lims.adminpanel.Migrations
                 name: "MaximumInsuranceLimitPerRequest",
                 table: "AdminPanelCoveragePlans");
 
-            // A rename keeps the stored values, so a row that was true under NotificationActive is
-            // true under NotificationSkipped; the column name now states the opposite meaning, and
-            // the data is not inverted here.
+            // The column name now states the opposite meaning, so the stored values are inverted
+            // after the rename; a plan with no value keeps none.
             migrationBuilder.RenameColumn(
                 name: "NotificationActive",
                 table: "AdminPanelCoveragePlans",
                 newName: "NotificationSkipped");
+
+            migrationBuilder.Sql("UPDATE \"AdminPanelCoveragePlans\" SET \"NotificationSkipped\" = NOT \"NotificationSkipped\";");
 
             // Existing plan services start as not manually priced.
             migrationBuilder.AddColumn<bool>(
@@ -113,6 +114,8 @@ namespace gardenor.lims.adminpanel.Migrations
             migrationBuilder.DropColumn(
                 name: "MaximumServicesNumber",
                 table: "AdminPanelCoveragePlans");
+
+            migrationBuilder.Sql("UPDATE \"AdminPanelCoveragePlans\" SET \"NotificationSkipped\" = NOT \"NotificationSkipped\";");
 
             migrationBuilder.RenameColumn(
                 name: "NotificationSkipped",

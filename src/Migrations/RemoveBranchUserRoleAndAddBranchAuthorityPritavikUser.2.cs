@@ -65,6 +65,10 @@ namespace gardenor.lims.adminpanel.Migrations
                     RoleId = table.Column<Guid>(type: "uuid", nullable: false),
                     BranchName = table.Column<string>(type: "text", nullable: false),
                     RoleName = table.Column<string>(type: "text", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_AdminPanelPritavikUserBranchRoles", x => x.Id);
                 });
 
             migrationBuilder.CreateTable(

@@ -105,6 +105,39 @@ public class MigrationTests(AdminPanelDatabaseFixture fixture)
     }
 
     [Fact]
+    public async Task Renaming_the_notification_flag_inverts_the_stored_values_both_ways()
+    {
+        var connectionString = new NpgsqlConnectionStringBuilder(fixture.ConnectionString)
+        {
+            Database = new NpgsqlConnectionStringBuilder(fixture.ConnectionString).Database + "_notification"
+        }.ConnectionString;
+        await using var db = new adminpanelDbContext(
+            new DbContextOptionsBuilder<adminpanelDbContext>().UseNpgsql(connectionString).Options);
+        await db.Database.EnsureDeletedAsync();
+        var migrator = db.GetService<IMigrator>();
+        await migrator.MigrateAsync("20240602104034_insuranceProviderPropertiesRename");
+        await RowsAsync(connectionString, """
+            INSERT INTO "AdminPanelCoveragePlans" ("Id", "Name", "NotificationActive", "Currency_CurrencyId",
+                "InsuranceProvider_InsuranceProviderId", "MaximumInsuranceLimitPerRequest", "MaximumRequestLimitPerPatient",
+                "CoveragePercentage", "DefaultDiscountPercentage", "CreationTime",
+                "ParentPriceListPathIds_Path", "ParentPriceListNamePaths_Path", "ParentPriceListCodePaths_Path",
+                "CompPriceListPathIds_Path", "CompPriceListNamePaths_Path", "CompPriceListCodePaths_Path",
+                "LastCompPriceListPathIds_Path", "LastCompPriceListNamePaths_Path", "LastCompPriceListCodePaths_Path")
+            SELECT gen_random_uuid(), n, f, gen_random_uuid(), gen_random_uuid(), 0, 0, 0, 0, now(),
+                '{}', '{}', '{}', '{}', '{}', '{}', '{}', '{}', '{}'
+            FROM (VALUES ('a', true), ('b', false), ('c', NULL)) v(n, f)
+            """);
+
+        await migrator.MigrateAsync("20240611095615_CoveragePlanEntityUpdate");
+        Assert.Equal([["a", false], ["b", true], ["c", DBNull.Value]], await RowsAsync(connectionString,
+            "SELECT \"Name\", \"NotificationSkipped\" FROM \"AdminPanelCoveragePlans\" ORDER BY 1"));
+
+        await migrator.MigrateAsync("20240602104034_insuranceProviderPropertiesRename");
+        Assert.Equal([["a", true], ["b", false], ["c", DBNull.Value]], await RowsAsync(connectionString,
+            "SELECT \"Name\", \"NotificationActive\" FROM \"AdminPanelCoveragePlans\" ORDER BY 1"));
+    }
+
+    [Fact]
     public void The_design_time_factory_builds_the_context_from_the_DbMigrator_settings()
     {
         var src = new DirectoryInfo(AppContext.BaseDirectory);
