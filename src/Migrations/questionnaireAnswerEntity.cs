@@ -8,6 +8,7 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace gardenor.lims.adminpanel.Migrations
 {
+    /// <inheritdoc />
     public partial class questionnaireAnswerEntity : Migration
     {   
         /// <summary>
