@@ -86,12 +86,11 @@ public class BranchRepository(IDbContextProvider<adminpanelDbContext> dbContextP
     /// </summary>
     public async Task UpdateBranchAdditionalInfoAsync(Guid id, UpdateAdditionalInfoValueObjectArgs args)
     {
-        var query = (await GetEntitiesQueryableAsNoTrackingAsync()).Where(r => r.Id == id);
         // When args.Key is empty, the WhereIf also requires the stored key to be empty.
         var queryNeedsToBeUpdate = (await GetEntitiesQueryableAsNoTrackingAsync()).Where(r => r.Id == id)
             .SelectMany(x => x.AdditionalInfo)
             .Where(x => x.AdditionalInfoTypeName == args.Key)
-            .WhereIf(string.IsNullOrEmpty(args.Key), x => string.IsNullOrEmpty((string)x.AdditionalInfoTypeName));
+            .WhereIf(string.IsNullOrEmpty(args.Key), x => string.IsNullOrEmpty(x.AdditionalInfoTypeName));
 
         // Count and update run as separate statements, so another write can land between them.
         var branchQuery = queryNeedsToBeUpdate.Count() == 0
@@ -106,8 +105,6 @@ public class BranchRepository(IDbContextProvider<adminpanelDbContext> dbContextP
     /// </summary>
     public async Task UpdateBranchRegionAsync(UpdateBranchRegionArgs args)
     {
-        var query = (await GetEntitiesQueryableAsNoTrackingAsync()).Where(r => r.Id == args.Id.GetValueOrDefault());
-
         var queryNeedsToBeUpdate = (await GetEntitiesQueryableAsNoTrackingAsync()).Where(r => r.Id == args.Id.GetValueOrDefault())
             .SelectMany(x => x.Region)
             .Where(x => x.Name == args.State && x.CityName == args.City)

@@ -29,8 +29,7 @@ namespace gardenor.lims.adminpanel.CustomRepositories
         /// </summary>
         private async Task<IQueryable<CoveragePlanEntity>> GetEntitiesQueryableAsNoTrackingAsync()
         {
-            var coveragePlan = await GetDbSetAsync();
-            return coveragePlan.AsNoTracking();
+            return (await GetDbSetAsync()).AsNoTracking();
         }
 
         /// <summary>
@@ -157,8 +156,8 @@ namespace gardenor.lims.adminpanel.CustomRepositories
             var parentCoveragePlansWithPriceList = allCoveragePlans.Where(cp => cp.PriceList != null);
 
             var query = parentCoveragePlansWithPriceList
-                .Where(cp => cp.PriceList.PriceListId == (priceListId))
-                .Where(cp => !cp.ParentCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
+                .Where(cp => cp.PriceList.PriceListId == priceListId)
+                .Where(cp => !cp.ParentCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != priceListId));
 
             // Stop if no coverage plan matches
             var exists = await query.AnyAsync();
@@ -187,8 +186,8 @@ namespace gardenor.lims.adminpanel.CustomRepositories
             var compcoveragePlansWithPriceList = allCoveragePlans.Where(cp => cp.PriceList != null);
 
             var query = compcoveragePlansWithPriceList
-                .Where(cp => cp.PriceList.PriceListId == (priceListId))
-                .Where(cp => !cp.CompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
+                .Where(cp => cp.PriceList.PriceListId == priceListId)
+                .Where(cp => !cp.CompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != priceListId));
 
             // Stop if no coverage plan matches
             var exists = await query.AnyAsync();
@@ -217,8 +216,8 @@ namespace gardenor.lims.adminpanel.CustomRepositories
             var lastCompCoveragePlansWithPriceList = allCoveragePlans.Where(cp => cp.PriceList != null);
 
             var query = lastCompCoveragePlansWithPriceList
-                .Where(cp => cp.PriceList.PriceListId == (priceListId))
-                .Where(cp => !cp.LastCompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != (priceListId)));
+                .Where(cp => cp.PriceList.PriceListId == priceListId)
+                .Where(cp => !cp.LastCompCoveragePlans.Any(pcp => pcp.PriceList != null && pcp.PriceList.PriceListId != priceListId));
 
             // Stop if no coverage plan matches
             var exists = await query.AnyAsync();

@@ -40,7 +40,7 @@ public class DoctorRepository : EfCoreRepository<adminpanelDbContext, DoctorEnti
 
         // The returned count of affected rows is not checked, so zero rows updated is
         // indistinguishable from success to the caller.
-        var sql = await queryable.Where(d => d.Id == id)
+        await queryable.Where(d => d.Id == id)
             .ExecuteUpdateAsync(u =>
                 u.SetProperty(d => d.DoctorAdditionalInfoValueObject, d =>
 
@@ -84,7 +84,7 @@ public class DoctorRepository : EfCoreRepository<adminpanelDbContext, DoctorEnti
 
         // Entities already tracked in the same context are not refreshed by this UPDATE and keep
         // their old address values.
-        var sql = await queryable.Where(d => d.Id == args.Id)
+        await queryable.Where(d => d.Id == args.Id)
             .ExecuteUpdateAsync(u =>
                 u.SetProperty(d => d.DoctorAddressValueObject, d =>
 

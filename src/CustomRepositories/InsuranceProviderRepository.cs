@@ -27,7 +27,7 @@ namespace gardenor.lims.adminpanel.CustomRepositories
             // Issued directly as a single UPDATE of the provider's additional info entry whose key
             // (its type name) is args.Key. Entities already tracked by this context keep their old
             // values afterwards.
-            int affected = await (await GetEntitiesQueryableAsNoTrackingAsync())
+            await (await GetEntitiesQueryableAsNoTrackingAsync())
                 .IncludeDetails()
                 .Where(x => x.Id == id)
                 .SelectMany(x => x.AdditionalInfo)
@@ -42,7 +42,7 @@ namespace gardenor.lims.adminpanel.CustomRepositories
             // Runs as one UPDATE in the database, without loading or tracking the entity. If the
             // address id is not among this provider's addresses, no row changes and no error is
             // raised.
-            int affected = await (await GetEntitiesQueryableAsNoTrackingAsync())
+            await (await GetEntitiesQueryableAsNoTrackingAsync())
                 .IncludeDetails()
                 .Where(x => x.Id == args.Id)
                 .SelectMany(x => x.Addresses)

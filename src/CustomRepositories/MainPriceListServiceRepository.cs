@@ -23,9 +23,7 @@ public class MainPriceListServiceRepository : EfCoreRepository<adminpanelDbConte
 
     private async Task<IQueryable<MainPriceListServiceEntity>> GetEntitiesQueryableAsNoTrackingAsync()
     {
-        var efRepository = await GetDbSetAsync();
-        var aggregateEntitiesQueryable = efRepository.AsNoTracking();
-        return aggregateEntitiesQueryable;
+        return (await GetDbSetAsync()).AsNoTracking();
     }
 
     public async Task DeleteMainPriceListsServiceAsync(Guid serviceId)

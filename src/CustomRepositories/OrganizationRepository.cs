@@ -19,9 +19,7 @@ public class OrganizationRepository : EfCoreRepository<adminpanelDbContext, Orga
 
     private async Task<IQueryable<OrganizationEntity>> GetEntitiesQueryableAsNoTrackingAsync()
     {
-        var efRepository = await GetDbSetAsync();
-        var aggregateEntitiesQueryable = efRepository.AsNoTracking();
-        return aggregateEntitiesQueryable;
+        return (await GetDbSetAsync()).AsNoTracking();
     }
 
 

@@ -35,7 +35,7 @@ namespace gardenor.lims.adminpanel.CustomRepositories
 
             // The affected-row count is discarded; an id with no matching user ends with zero rows
             // changed and no error.
-            var sql = await queryable.Where(d => d.Id == id)
+            await queryable.Where(d => d.Id == id)
                 .ExecuteUpdateAsync(u =>
                     u.SetProperty(d => d.pritavikUserAdditionalInfoValueObject, d =>
                         new PritavikUserAdditionalInfoValueObject

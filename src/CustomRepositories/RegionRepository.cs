@@ -22,9 +22,7 @@ public class RegionRepository : EfCoreRepository<adminpanelDbContext, RegionEnti
     /// </summary>
     private async Task<IQueryable<RegionEntity>> GetEntitiesQueryableAsNoTrackingAsync()
     {
-        var entitiesQueryable = (await GetDbSetAsync()).AsNoTracking();
-
-        return entitiesQueryable;
+        return (await GetDbSetAsync()).AsNoTracking();
     }
 
     public async Task<IQueryable<RegionEntity>> UpdateRegionCountryAsync(Guid id, string name)

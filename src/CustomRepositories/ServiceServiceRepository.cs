@@ -60,7 +60,6 @@ public class ServiceServiceRepository : EfCoreRepository<adminpanelDbContext, Se
 
     private async Task<IQueryable<ServiceEntity>> GetEntitiesQueryableAsNoTrackingAsync()
     {
-        DbSet<ServiceEntity> dbSet = await GetDbSetAsync();
-        return dbSet.AsNoTracking();
+        return (await GetDbSetAsync()).AsNoTracking();
     }
 }

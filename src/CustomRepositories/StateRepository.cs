@@ -17,8 +17,7 @@ public class StateRepository : EfCoreRepository<adminpanelDbContext, StateEntity
 
     private async Task<IQueryable<StateEntity>> GetEntitiesQueryableAsNoTrackingAsync()
     {
-        DbSet<StateEntity> dbSet = await GetDbSetAsync();
-        return dbSet.AsNoTracking();
+        return (await GetDbSetAsync()).AsNoTracking();
     }
 
     public async Task UpdateStateCountryAsync(Guid id, string name)
