@@ -1,11 +1,16 @@
+using System;
+using gardenor.lims.adminpanel.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
 #pragma warning disable CA1814 // Prefer jagged arrays over multidimensional
 
 namespace gardenor.lims.adminpanel.Migrations {
-    [global::Microsoft.EntityFrameworkCore.Infrastructure.DbContextAttribute(typeof(gardenor.lims.adminpanel.EntityFrameworkCore.adminpanelDbContext))]
-    [global::Microsoft.EntityFrameworkCore.Migrations.MigrationAttribute("20260127084822_AddBranchDefaultPricePlan")]
-    public partial class AddBranchDefaultPricePlan : global::Microsoft.EntityFrameworkCore.Migrations.Migration
+    [DbContext(typeof(adminpanelDbContext))]
+    [Migration("20260127084822_AddBranchDefaultPricePlan")]
+    public partial class AddBranchDefaultPricePlan : Migration
     {
-        protected override void Up(global::Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)
+        protected override void Up(MigrationBuilder migrationBuilder)
         {
             // addBranchDefaultPricePlan added these four columns already; they go first, with the
             // default plans and providers stored in them, so that adding them again succeeds.
@@ -25,7 +30,7 @@ namespace gardenor.lims.adminpanel.Migrations {
                 name: "InsuranceProvider_InsuranceProviderName",
                 table: "AdminPanelBranches");
 
-            migrationBuilder.AddColumn<System.Guid>(
+            migrationBuilder.AddColumn<Guid>(
                 name: "CoveragePlan_CoveragePlanId",
                 table: "AdminPanelBranches",
                 type: "uuid",
@@ -37,7 +42,7 @@ namespace gardenor.lims.adminpanel.Migrations {
                 type: "text",
                 nullable: true);
 
-            migrationBuilder.AddColumn<System.Guid>(
+            migrationBuilder.AddColumn<Guid>(
                 name: "InsuranceProvider_InsuranceProviderId",
                 table: "AdminPanelBranches",
                 type: "uuid",
@@ -51,7 +56,7 @@ namespace gardenor.lims.adminpanel.Migrations {
         }
 
         /// <inheritdoc />
-        protected override void Down(global::Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)
+        protected override void Down(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropColumn(
                 name: "CoveragePlan_CoveragePlanId",
@@ -70,7 +75,7 @@ namespace gardenor.lims.adminpanel.Migrations {
                 table: "AdminPanelBranches");
 
             // The columns stay as addBranchDefaultPricePlan added them, for its own Down to drop.
-            migrationBuilder.AddColumn<System.Guid>(
+            migrationBuilder.AddColumn<Guid>(
                 name: "CoveragePlan_CoveragePlanId",
                 table: "AdminPanelBranches",
                 type: "uuid",
@@ -82,7 +87,7 @@ namespace gardenor.lims.adminpanel.Migrations {
                 type: "text",
                 nullable: true);
 
-            migrationBuilder.AddColumn<System.Guid>(
+            migrationBuilder.AddColumn<Guid>(
                 name: "InsuranceProvider_InsuranceProviderId",
                 table: "AdminPanelBranches",
                 type: "uuid",

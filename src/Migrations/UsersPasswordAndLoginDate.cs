@@ -1,18 +1,23 @@
+using System;
+using gardenor.lims.adminpanel.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
 #nullable disable
 
 namespace gardenor.lims.adminpanel.Migrations
 {
     /// <inheritdoc />
-    [Microsoft.EntityFrameworkCore.Infrastructure.DbContext(typeof(gardenor.lims.adminpanel.EntityFrameworkCore.adminpanelDbContext))]
-    [Microsoft.EntityFrameworkCore.Migrations.Migration("20231225134449_UsersPasswordAndLoginDate")]
-    public partial class UsersPasswordAndLoginDate : Microsoft.EntityFrameworkCore.Migrations.Migration
+    [DbContext(typeof(adminpanelDbContext))]
+    [Migration("20231225134449_UsersPasswordAndLoginDate")]
+    public partial class UsersPasswordAndLoginDate : Migration
     {
         /// <inheritdoc />
-        protected override void Up(Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)
+        protected override void Up(MigrationBuilder migrationBuilder)
         {
             // The extension property the identity user carries for its last login; null until the
             // user first signs in.
-            migrationBuilder.AddColumn<System.DateTime>(
+            migrationBuilder.AddColumn<DateTime>(
                 name: "LastLoginDate",
                 table: "AbpUsers",
                 type: "timestamp without time zone",
@@ -20,7 +25,7 @@ namespace gardenor.lims.adminpanel.Migrations
         }
 
         /// <inheritdoc />
-        protected override void Down(Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)
+        protected override void Down(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropColumn(
                 name: "LastLoginDate",

@@ -1,11 +1,15 @@
+using gardenor.lims.adminpanel.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
 namespace gardenor.lims.adminpanel.Migrations
 {
-    [Microsoft.EntityFrameworkCore.Infrastructure.DbContext(typeof(adminpanel.EntityFrameworkCore.adminpanelDbContext))]
-    [Microsoft.EntityFrameworkCore.Migrations.Migration("20260408130928_removeServiceIsActiveDefaultValue")]
-    public partial class removeServiceIsActiveDefaultValue : Microsoft.EntityFrameworkCore.Migrations.Migration
+    [DbContext(typeof(adminpanelDbContext))]
+    [Migration("20260408130928_removeServiceIsActiveDefaultValue")]
+    public partial class removeServiceIsActiveDefaultValue : Migration
     {
         /// <inheritdoc />
-        protected override void Up(Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)
+        protected override void Up(MigrationBuilder migrationBuilder)
         {
             // The default only served the rows present when addIsActiveToServiceEntity ran; from
             // here on a new service must say whether it is active.
@@ -20,7 +24,7 @@ namespace gardenor.lims.adminpanel.Migrations
         }
 
         /// <inheritdoc />
-        protected override void Down(Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)
+        protected override void Down(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.AlterColumn<bool>(
                 name: "IsActive",
