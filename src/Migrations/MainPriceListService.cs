@@ -197,8 +197,8 @@ namespace gardenor.lims.adminpanel.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            // Rollback removes the whole table, so every main price list service row is lost; Up
-            // must run again to recreate it.
+            // Rollback removes the whole table, so every main price list service row is lost; the
+            // owned table of the earlier shape is created again at the end of Down.
             migrationBuilder.DropTable(
                 name: "AdminPanelMainPriceListServices");
 

@@ -370,15 +370,13 @@ namespace gardenor.lims.adminpanel.Migrations
                 table: "AdminPanelPatients",
                 newName: "SurName");
 
-            // Name likewise inherits the identity type values. Both renames must follow the column
-            // drops, which never touch these two columns.
+            // Name likewise inherits the identity type values.
             migrationBuilder.RenameColumn(
                 name: "IdentityType_IdentityTypeValue",
                 table: "AdminPanelPatients",
                 newName: "Name");
 
-            // Widening a varchar to text on PostgreSQL keeps every existing value. If any row
-            // holds null, setting the column to non-null fails and the migration stops there.
+            // Widening a varchar to text on PostgreSQL keeps every existing value.
             migrationBuilder.AlterColumn<string>(
                 name: "UserName",
                 table: "AdminPanelPatients",
@@ -399,9 +397,7 @@ namespace gardenor.lims.adminpanel.Migrations
                 oldType: "character varying(15)",
                 oldMaxLength: 15);
 
-            // Same widening as UserName. This is the last step of the reversal, so a failure here
-            // leaves the earlier drops and renames applied unless the provider wraps the migration
-            // in a transaction.
+            // Same widening as UserName.
             migrationBuilder.AlterColumn<string>(
                 name: "Email",
                 table: "AdminPanelPatients",

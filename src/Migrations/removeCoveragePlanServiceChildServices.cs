@@ -45,7 +45,7 @@ namespace gardenor.lims.adminpanel.Migrations
                         onDelete: ReferentialAction.Cascade);
                 });
 
-            // The dropped table's rows are deleted for good; Down cannot bring them back.
+            // Dropped again at once, so the table never holds a row and does not outlast Up.
             migrationBuilder.DropTable(
                 name: "AdminPanelCoveragePlanServiceChildServices");
 
@@ -72,9 +72,8 @@ namespace gardenor.lims.adminpanel.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            // Recreates only the empty table, with no keys or indexes, so the dropped
-            // child-service rows are not restored. The Service_IsProfile values copied in Up are
-            // left in place.
+            // Creates and drops the table again, as Up did, so no such table is left after Down.
+            // The Service_IsProfile values copied in Up are left in place.
             migrationBuilder.CreateTable(
                 name: "AdminPanelCoveragePlanServiceChildServices",
                 columns: table => new
@@ -87,8 +86,6 @@ namespace gardenor.lims.adminpanel.Migrations
                     ChildServices = table.Column<string>(type: "text", nullable: false)
                 });
 
-            // Rollback drops the table outright, so any child service rows stored since Up ran are
-            // lost.
             migrationBuilder.DropTable(
                 name: "AdminPanelCoveragePlanServiceChildServices");
         }

@@ -16,16 +16,16 @@ namespace gardenor.lims.adminpanel.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // The role foreign key is dropped first and re-added last (step 121) under a name
+            // The role foreign key is dropped first and re-added last under a name
             // built from the plural table name. Re-adding it only after the table and its keys
             // exist keeps the constraint pointing at the renamed table.
             migrationBuilder.DropForeignKey(
                 name: "FK_AdminPanelBranchUserRole_AbpRoles_RoleId",
                 table: "AdminPanelBranchUserRole");
 
-            // The old table is dropped rather than renamed, so its rows are not carried over. Step
-            // 107 creates an empty table under the plural name, and rolling back does the same in
-            // reverse.
+            // The old table is dropped rather than renamed, so its rows are not carried over. The
+            // CreateTable below makes an empty table under the plural name, and rolling back does
+            // the same in reverse.
             migrationBuilder.DropTable(
                 name: "AdminPanelPritavikUserBranchRole");
 
@@ -121,7 +121,7 @@ namespace gardenor.lims.adminpanel.Migrations
                 columns: new[] { "UserId", "BranchId", "RoleId" });
 
             // Serial is an identity column filled by the database unless a value is given. The new
-            // table lists its columns in a different order from the old one dropped in Down, which
+            // table lists its columns in a different order from the old one dropped above, which
             // does not affect stored data.
             migrationBuilder.CreateTable(
                 name: "AdminPanelPritavikUserBranchRoles",
@@ -163,7 +163,7 @@ namespace gardenor.lims.adminpanel.Migrations
                 table: "AdminPanelBranchUserRoles");
 
             // Any rows in this table are lost on rollback, because the singular table is recreated
-            // empty at step 217.
+            // empty at the end of Down.
             migrationBuilder.DropTable(
                 name: "AdminPanelPritavikUserBranchRoles");
 
@@ -200,7 +200,7 @@ namespace gardenor.lims.adminpanel.Migrations
                 newName: "AdminPanelBranchUserRole");
 
             // These steps use the singular table names because the tables were already renamed
-            // back at steps 156 to 168.
+            // back above.
             migrationBuilder.RenameIndex(
                 name: "IX_AdminPanelPatients_UserId",
                 table: "AdminPanelPatient",
@@ -268,7 +268,7 @@ namespace gardenor.lims.adminpanel.Migrations
                 });
 
             // This must stay last, after the singular table and its key exist, and must keep the
-            // singular name that Up drops at step 23.
+            // singular name that Up drops first.
             migrationBuilder.AddForeignKey(
                 name: "FK_AdminPanelBranchUserRole_AbpRoles_RoleId",
                 table: "AdminPanelBranchUserRole", 
