@@ -1,7 +1,8 @@
 // Stand-in for the EFCore.BulkExtensions package (not served here): the bulk calls this project
-// makes, done through EF Core by primary key. Writes go through a second context of the caller's
-// type on the caller's connection and transaction, so entities tracked by the caller are neither
-// changed nor saved; no auditing, concurrency check or soft delete applies.
+// makes, done through EF Core by primary key. Inserts go through a second context of the caller's
+// type on the caller's connection and transaction, and updates and deletes run as ExecuteUpdate and
+// ExecuteDelete, so entities tracked by the caller are neither changed nor saved; no auditing,
+// concurrency check or soft delete applies.
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
@@ -61,7 +62,7 @@ public static class DbContextBulkExtensions
     {
         var list = entities.ToList();
         var entityType = context.Model.FindEntityType(typeof(T))!;
-        var key = entityType.FindPrimaryKey()!.Properties[0];
+        var key = PrimaryKey<T>(context);
         var rows = await ByKeys(context, list).AsNoTracking().ToListAsync(cancellationToken);
 
         foreach (var target in list)

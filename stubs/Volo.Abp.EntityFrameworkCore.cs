@@ -75,23 +75,17 @@ namespace Volo.Abp.EntityFrameworkCore
         public Task<TDbContext> GetDbContextAsync() => Task.FromResult(dbContext);
     }
 
-    public class AbpDbContextConfigurationContext(string? connectionString, IServiceProvider serviceProvider,
-        DbContextOptionsBuilder dbContextOptions)
+    public class AbpDbContextConfigurationContext(string? connectionString, DbContextOptionsBuilder dbContextOptions)
     {
         public string? ConnectionString { get; } = connectionString;
-
-        public IServiceProvider ServiceProvider { get; } = serviceProvider;
 
         public DbContextOptionsBuilder DbContextOptions { get; } = dbContextOptions;
     }
 
     public class AbpDbContextConfigurationContext<TDbContext>(string? connectionString,
-        IServiceProvider serviceProvider, DbContextOptionsBuilder<TDbContext> dbContextOptions)
-        : AbpDbContextConfigurationContext(connectionString, serviceProvider, dbContextOptions)
-        where TDbContext : DbContext
-    {
-        public new DbContextOptionsBuilder<TDbContext> DbContextOptions { get; } = dbContextOptions;
-    }
+        DbContextOptionsBuilder<TDbContext> dbContextOptions)
+        : AbpDbContextConfigurationContext(connectionString, dbContextOptions)
+        where TDbContext : DbContext;
 
     /// <summary>How contexts are configured: one action for a given context type, else the default.</summary>
     public class AbpDbContextOptions
@@ -215,7 +209,7 @@ namespace Microsoft.Extensions.DependencyInjection
             var connectionString = serviceProvider.GetRequiredService<IConfiguration>().GetConnectionString(connectionStringName);
 
             var builder = new DbContextOptionsBuilder<TDbContext>();
-            var context = new AbpDbContextConfigurationContext<TDbContext>(connectionString, serviceProvider, builder);
+            var context = new AbpDbContextConfigurationContext<TDbContext>(connectionString, builder);
             var action = options.ConfigureActions.GetValueOrDefault(typeof(TDbContext)) ?? options.DefaultConfigureAction
                 ?? throw new AbpException($"No provider is configured for {typeof(TDbContext).Name}.");
             action(context);

@@ -1,6 +1,6 @@
 namespace gardenor.lims.adminpanel.Args.CoveragePlan;
 
-/// <summary>Coverage plan filters; each applies only when set, an empty provider id included.</summary>
+/// <summary>Coverage plan filters; each applies only when set, and an empty provider id sets none.</summary>
 public class CoveragePlanCreateFilteredQueryArgs
 {
     public Guid ProviderId { get; set; }

@@ -140,17 +140,17 @@ public class MigrationTests(AdminPanelDatabaseFixture fixture)
     [Fact]
     public void The_design_time_factory_builds_the_context_from_the_DbMigrator_settings()
     {
-        var src = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!File.Exists(Path.Combine(src.FullName, "src", "gardenor.lims.adminpanel.EntityFrameworkCore.csproj")))
+        var root = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(root.FullName, "src", "gardenor.lims.adminpanel.EntityFrameworkCore.csproj")))
         {
-            src = src.Parent!;
+            root = root.Parent!;
         }
-        src = new DirectoryInfo(Path.Combine(src.FullName, "src"));
+        var src = Path.Combine(root.FullName, "src");
         var current = Directory.GetCurrentDirectory();
         adminpanelDbContext db;
         try
         {
-            Directory.SetCurrentDirectory(src.FullName);
+            Directory.SetCurrentDirectory(src);
             db = new adminpanelDbContextFactory().CreateDbContext([]);
         }
         finally
@@ -161,7 +161,7 @@ public class MigrationTests(AdminPanelDatabaseFixture fixture)
         using (db)
         {
             var settings = new ConfigurationBuilder()
-                .AddJsonFile(Path.Combine(src.FullName, "..", "gardenor.lims.adminpanel.DbMigrator", "appsettings.json"))
+                .AddJsonFile(Path.Combine(root.FullName, "gardenor.lims.adminpanel.DbMigrator", "appsettings.json"))
                 .Build();
             Assert.Equal(settings.GetConnectionString("Default"), db.Database.GetConnectionString());
             Assert.NotNull(db.Model.FindEntityType(typeof(IdentityUser))!.FindProperty("Signature"));
